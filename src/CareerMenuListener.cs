@@ -12,6 +12,7 @@ public class CareerMenuListener : MonoBehaviour {
 	public UISlider wcLeaguaeProgress;
 	public UILabel totalKOteamsLabel;
 	public UILabel wcTotalMatchesPlayedLabel;
+	public UILabel leaguaeTotalMatchesPlayedLabel;
 
 	public GameObject KoProgressWidget;
 	public GameObject WcProgressWidget;
@@ -45,9 +46,7 @@ public class CareerMenuListener : MonoBehaviour {
 
 		// Finished league matches out of nine; match number 4 gives 3/9, about 0.33.
 		wcLeaguaeProgress.value = leaguae / 9;
-		// This writes the same label as the knockout count above, so the text shown is the league
-		// count.
-		totalKOteamsLabel.text = "" + (GameConstants.leaguaeMatchNumber - 1) + "/9";
+		leaguaeTotalMatchesPlayedLabel.text = "" + (GameConstants.leaguaeMatchNumber - 1) + "/9";
 
 
 		// Each progress widget is shown only once its mode reads as unlocked (1).

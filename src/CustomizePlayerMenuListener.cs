@@ -14,6 +14,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 
 	public Material glovesMaterial;
 	public Material bodyMaterial;
+	public UISprite teamLogoSprite;
 
 	/// <summary>
 	/// Textures are numbered 1 to 5; the arrows wrap inside that range.
@@ -32,9 +33,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 
 		SoundEffectManager.instance.playMenuBackgroundSound();
 
-		// team1 is an int, so comparing it to an empty string is never true and this assignment
-		// does not run.
-		if (ControllerScript.team1.Equals (string.Empty)) {
+		if (ControllerScript.team1 == 0) {
 			ControllerScript.team1 = 1;
 		}
 	}
@@ -48,6 +47,9 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 			indexOfTeam1 = 0;
 
 		}
+
+		ControllerScript.team1Name = arrayOfTeamLogo [indexOfTeam1];
+		teamLogoSprite.spriteName = ControllerScript.team1Name;
 	}
 
 	public void upArrowClicked(){
@@ -58,6 +60,9 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 			//  Display Again Last Logo - > Array Index (Count-1)
 			indexOfTeam1 = arrayOfTeamLogo.Length-1;
 		}
+
+		ControllerScript.team1Name = arrayOfTeamLogo [indexOfTeam1];
+		teamLogoSprite.spriteName = ControllerScript.team1Name;
 	}
 
 	public void nextGlovesArrowClicked(){
