@@ -26,7 +26,7 @@ public class CareerMenuListener : MonoBehaviour {
 		GameConstants.LoadSuddenDeathTournament ();
 		// Match numbers start at 1, so one is taken off to count finished matches; 3 gives 2
 		// played and a bar at 2/8 = 0.25.
-		float suddenDeathProgressValue = GameConstants.suddenDeathMatchNumber - 1;;
+		float suddenDeathProgressValue = GameConstants.suddenDeathMatchNumber - 1;
 		
 		KOMatchProgress.value = suddenDeathProgressValue / 8;
 		totalKOteamsLabel.text = "" + (GameConstants.suddenDeathMatchNumber - 1) + "/8";

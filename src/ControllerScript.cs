@@ -188,7 +188,7 @@ public class ControllerScript : MonoBehaviour
 		if (TeamNumber == team1) {
 			TeamNumber = 9;	
 		}
-		string str = string.Empty;;
+		string str = string.Empty;
 		switch (TeamNumber)
 		{
 		case 1:
