@@ -42,7 +42,7 @@ public class ControllerScript : MonoBehaviour
 		GameObject uiObject = GameObject.FindGameObjectWithTag ("UI");
 		if (uiObject != null) {
 			AdConstants.currentState = AdConstants.States.OnPlaying;
-			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdManager> ().ChangeState ();
+			uiObject.GetComponent<AdManager> ().ChangeState ();
 		}
 		
 		// Reset first since pause screens may have left time stopped, which would stall the new
