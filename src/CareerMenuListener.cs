@@ -202,7 +202,7 @@ public class CareerMenuListener : MonoBehaviour {
 	/// <summary>
 	/// Confirm handler for the league fee; same sequence as the other modes.
 	/// </summary>
-	private void LeaguaeOUnlockMethodCalled()
+	private void LeaguaeUnlockMethodCalled()
 	{
 		if (GameConstants.getCoins () >= GameConstants.leaguaeEntryFees) {
 			GameConstants.updateCoins(GameConstants.getCoins() - GameConstants.leaguaeEntryFees);
@@ -216,7 +216,7 @@ public class CareerMenuListener : MonoBehaviour {
 			Instantiate(Resources.Load ("Menus/LeaguaeLevelsMenu"));
 			Destroy (transform.root.gameObject);
 
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeOUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeUnlockMethodCalled;
 		} else {
 			
 			GameConstants.neededCoins = GameConstants.leaguaeEntryFees - GameConstants.getCoins();
@@ -224,7 +224,7 @@ public class CareerMenuListener : MonoBehaviour {
 			InsufficientAmountDialogListener.descriptionText = "Insufficient Coins";
 			Instantiate(Resources.Load ("SubMenus/InsufficientAmoutDialog"));
 
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeOUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= LeaguaeUnlockMethodCalled;
 		}
 
 	}
@@ -242,7 +242,7 @@ public class CareerMenuListener : MonoBehaviour {
 
 		} else {
 		
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += LeaguaeOUnlockMethodCalled;
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += LeaguaeUnlockMethodCalled;
 
 			MatchFeeDialogListener.descriptionText = "" + GameConstants.leaguaeEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = "" + GameConstants.coinsToWinLeaguae;
