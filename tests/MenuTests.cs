@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job driven as the example drives it: the scene's standing objects, prefabs loaded with
+/// Each menu driven as the example drives it: the scene's standing objects, prefabs loaded with
 /// their scripts and widgets, clicks sent. Each test starts from empty PlayerPrefs.
 /// </summary>
 public class MenuTests
